@@ -114,10 +114,9 @@ namespace GeneXus.Programs {
 			[System.ServiceModel.OperationContract(Name="Execute")]
 		public _WSGenerarSobres_Execute_OutputMsg WSGenerarSobres_Execute( _WSGenerarSobres_Execute_InputMsg wsInputMsg )
 		{
-			long gxTp_EmpresaRUC=wsInputMsg.gxTp_EmpresaRUC;
 			// The parameterless constructor makes this instance main, so it closes its own
 			// connections.
-			new GeneXus.Programs.awsgenerarsobres().execute(gxTp_EmpresaRUC);
+			new GeneXus.Programs.awsgenerarsobres().execute(wsInputMsg.gxTp_EmpresaRUC);
 			// The response is always empty; callers learn only success or a fault.
 			return new _WSGenerarSobres_Execute_OutputMsg ();
 		}
